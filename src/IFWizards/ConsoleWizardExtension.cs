@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Microsoft.VisualStudio.TemplateWizard;
+using IFWizards;
+using Microsoft.VisualStudio.VFProject;
+using EnvDTE;
+using System.Resources;
+
+namespace IFWizards
+{
+    /// <summary>
+    /// Template wizard for a console project: adds Debug and Release for both platforms, the file
+    /// filters, then saves.
+    /// </summary>
+    public class ConsoleWizardExtension : IWizard
+    {
+        public void BeforeOpeningFile(ProjectItem projectItem)
+        {
+        }
+        
+        /// <summary>
+        /// Debug gets symbols, no optimisation, interface warnings, traceback, bounds and
+        /// stack-frame checks and the debug DLL runtime; Release only changes runtime, linking and
+        /// subsystem. The MIDL target is switched to AMD64 only for "x64"; other platforms keep the
+        /// tool default.
+        /// </summary>
+        private void SetConfigurationWithSpecificPlatform(VFProject vfProject, ConfigurationManager configurationManager, String platformName)
+        {
+            // The platform must exist before the "Debug|"+platform and "Release|"+platform lookups
+            // below can find configurations.
+            configurationManager.AddPlatform(platformName, platformName, true);
+            IVFCollection configurations = vfProject.Configurations as IVFCollection;
+            VFConfiguration configuration = configurations.Item("Debug|" + platformName) as VFConfiguration;
+            VFConfiguration configuration2 = configurations.Item("Release|" + platformName) as VFConfiguration;
+            IVFCollection collection = configuration.Tools as IVFCollection;
+            VFFortranCompilerTool tool = collection.Item("VFFortranCompilerTool") as VFFortranCompilerTool;
+            tool.DebugInformationFormat = debugOption.debugEnabled;
+            tool.Optimization = optimizeOption.optimizeDisabled;
+            tool.WarnInterfaces = true;
+            tool.Traceback = true;
+            tool.BoundsCheck = true;
+            tool.RuntimeLibrary = runtimeLibraryOption.rtMultiThreadedDebugDLL;
+            tool.StackFrameCheck = true;
+            VFLinkerTool tool2 = collection.Item("VFLinkerTool") as VFLinkerTool;
+            tool2.LinkIncremental = linkIncrementalType.linkIncrementalNo;
+            tool2.GenerateDebugInformation = true;
+            tool2.SubSystem = subSystemOption.subSystemConsole;
+            VFMidlTool tool3 = collection.Item("VFMidlTool") as VFMidlTool;
+            if (platformName.Equals("x64"))
+            {
+                tool3.TargetEnvironment = midlTargetEnvironment.midlTargetAMD64;
+            }
+            IVFCollection onlys2 = configuration2.Tools as IVFCollection;
+            VFFortranCompilerTool tool4 = onlys2.Item("VFFortranCompilerTool") as VFFortranCompilerTool;
+            tool4.RuntimeLibrary = runtimeLibraryOption.rtMultiThreadedDLL;
+            VFLinkerTool tool5 = onlys2.Item("VFLinkerTool") as VFLinkerTool;
+            tool5.LinkIncremental = linkIncrementalType.linkIncrementalNo;
+            tool5.SubSystem = subSystemOption.subSystemConsole;
+            tool3 = onlys2.Item("VFMidlTool") as VFMidlTool;
+            if (platformName.Equals("x64"))
+            {
+                tool3.TargetEnvironment = midlTargetEnvironment.midlTargetAMD64;
+            }
+        }
+
+        /// <summary>
+        /// Configuration rows are added before the platforms so each platform gets both Debug and
+        /// Release.
+        /// </summary>
+        public void ProjectFinishedGenerating(EnvDTE.Project project)
+        {
+            VFProject vfProject = project.Object as VFProject;
+            vfProject.Keyword = "Console Application";
+            vfProject.ProjectType = ProjectTypes.typeApplication;
+            ConfigurationManager configurationManager = project.ConfigurationManager;
+            configurationManager.AddConfigurationRow("Debug", "Debug", false);
+            configurationManager.AddConfigurationRow("Release", "Release", false);
+            SetConfigurationWithSpecificPlatform(vfProject, configurationManager, Utils.Win32PlatformName);
+            SetConfigurationWithSpecificPlatform(vfProject, configurationManager, Utils.X64PlatformName);
+
+            ResourceManager resManager = new ResourceManager("IFWizards.IFWizards", System.Reflection.Assembly.GetExecutingAssembly());
+            String text = resManager.GetString("HeaderFiles");
+            (vfProject.AddFilter(text) as VFFilter).Filter = "fi;fd;h;inc";
+            text = resManager.GetString("ResourceFiles");
+            (vfProject.AddFilter(text) as VFFilter).Filter = "rc;ico;cur;bmp;dlg;rc2;rct;bin;rgs;gif;jpg;jpeg;jpe";
+            text = resManager.GetString("SourceFiles");
+            (vfProject.AddFilter(text) as VFFilter).Filter = "f90;for;f;fpp;ftn;def;odl;idl";
+
+            // Runs after both platforms exist and before Save, so the saved project opens with x64
+            // active.
+            Utils.ActivateX64Platform(project);
+            vfProject.Save();
+        }
+          
+          
+        public void ProjectItemFinishedGenerating(ProjectItem projectItem)
+        {
+        }
+
+        public void RunFinished()
+        {
+        }
+
+        /// <summary>
+        /// Stores the replacements only; this variant adds no tokens of its own.
+        /// </summary>
+        public void RunStarted(object automationObject, Dictionary<string, string> replacementsDictionary, WizardRunKind runKind, object[] customParams)
+        {
+            try
+            {
+                this.gReplacementsDictionary = replacementsDictionary;
+                
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.ToString());
+            }
+        }
+
+        public bool ShouldAddProjectItem(string filePath)
+        {
+            return true;
+        }
+
+        // Private members
+        private Dictionary<string, string> gReplacementsDictionary;
+    }
+}
