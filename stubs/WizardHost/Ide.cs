@@ -81,7 +81,7 @@ namespace WizardHost
             FullName = Path.Combine(Path.GetFullPath(folder), safeName + ".vfproj");
             Object = new VFProject(FullName);
             ConfigurationManager = new ConfigurationManager(this);
-            ProjectItems = new ProjectItems();
+            ProjectItems = new Collection<ProjectItem>("ProjectItems");
         }
 
         public DTE DTE { get; private set; }
@@ -94,7 +94,7 @@ namespace WizardHost
 
         public ConfigurationManager ConfigurationManager { get; private set; }
 
-        public ProjectItems ProjectItems { get; private set; }
+        public Collection<ProjectItem> ProjectItems { get; private set; }
 
         /// <summary>
         /// Adds a file of the project's folder, both as a project item and as a project system file.
@@ -151,13 +151,6 @@ namespace WizardHost
                     }
                 }
             }
-        }
-    }
-
-    public class ProjectItems : Collection<ProjectItem>
-    {
-        public ProjectItems() : base("ProjectItems")
-        {
         }
     }
 
