@@ -127,6 +127,10 @@ namespace IFWizards
 			{
 				bUseFpp = true;
 			}
+			else
+			{
+				vcSubKey.Close ();
+			}
 
 			VFProject vfProject = project.Object as VFProject;
 			vfProject.ProjectType = ProjectTypes.typeDynamicLibrary;

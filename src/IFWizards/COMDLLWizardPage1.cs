@@ -189,8 +189,8 @@ namespace IFWizards
 			// Validate class name
 			// banned characters from Fortran mangling rules.
 			string userSupplied = textBox_classname.Text;
-			// The message below also lists $, but $ is not in this set, so names with $ pass.
-			char[] banned = "~!@^()+`-={}[];',".ToCharArray ();
+			// The set holds the characters that the message below lists.
+			char[] banned = "~!@$^()+`-={}[];',".ToCharArray ();
 			if (userSupplied.IndexOfAny (banned) != -1)
 			{
 				// Cancelling keeps focus in the box until the name is changed.
@@ -205,7 +205,7 @@ namespace IFWizards
 			// banned characters from Fortran mangling rules.
 			string userSupplied = textBox_derivedname.Text;
 			// Same set as for the class name; a change here should be made in all three handlers.
-			char[] banned = "~!@^()+`-={}[];',".ToCharArray ();
+			char[] banned = "~!@$^()+`-={}[];',".ToCharArray ();
 			if (userSupplied.IndexOfAny (banned) != -1)
 			{
 				ce.Cancel = true;
@@ -219,7 +219,7 @@ namespace IFWizards
 			// banned characters from Fortran mangling rules.
 			string userSupplied = textBox_interfacename.Text;
 			// Same set as for the class name; a change here should be made in all three handlers.
-			char[] banned = "~!@^()+`-={}[];',".ToCharArray ();
+			char[] banned = "~!@$^()+`-={}[];',".ToCharArray ();
 			if (userSupplied.IndexOfAny (banned) != -1)
 			{
 				ce.Cancel = true;

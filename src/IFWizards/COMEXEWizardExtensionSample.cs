@@ -131,6 +131,10 @@ namespace IFWizards
 			{
 				bUseFpp = true;
 			}
+			else
+			{
+				vcSubKey.Close ();
+			}
 
 			VFProject vfProject = project.Object as VFProject;
 			// The project type is set before configurations are added, so they are created for an

@@ -240,8 +240,8 @@ namespace IFWizards
         private void classname_Validation(object sender, CancelEventArgs ce)
         {
             String text = this.textBox_classname.Text;
-            // The message text lists '$' but this set does not, so '$' is accepted.
-            char[] delim = "~!@^()+`-={}[];',".ToCharArray();
+            // The set holds the characters that the message text lists.
+            char[] delim = "~!@$^()+`-={}[];',".ToCharArray();
             if(text.IndexOfAny( delim ) != -1 )
             {
                 ce.Cancel = true;
@@ -252,7 +252,7 @@ namespace IFWizards
         private void derivedname_Validation(object sender, CancelEventArgs ce)
         {
             String text = this.textBox_derivedname.Text;
-            char[] delim = "~!@^()+`-={}[];',".ToCharArray();
+            char[] delim = "~!@$^()+`-={}[];',".ToCharArray();
             if(text.IndexOfAny( delim ) != -1 )
             {
                 ce.Cancel = true;
@@ -263,7 +263,7 @@ namespace IFWizards
         private void interfacename_Validation(object sender, CancelEventArgs ce)
         {
             String text = this.textBox_interfacename.Text;
-            char[] delim = "~!@^()+`-={}[];',".ToCharArray();
+            char[] delim = "~!@$^()+`-={}[];',".ToCharArray();
             if(text.IndexOfAny( delim ) != -1 )
             {
                 ce.Cancel = true;

@@ -91,8 +91,8 @@ namespace IFWizards
         // Windows application sources need the Windows libraries; this is set in both Debug and
         // Release.
         FortranCompilerTool.UseWindowsLibs = true ;
-        // CompileOnly is set in both Debug and Release, so the two configurations stay consistent.
-        FortranCompilerTool.CompileOnly = true ;
+        // CompileOnly is off in both Debug and Release, so each build links the application.
+        FortranCompilerTool.CompileOnly = false ;
         FortranCompilerTool.StackFrameCheck = true ;
         VFLinkerTool LinkerTool = collection.Item( "VFLinkerTool" ) as VFLinkerTool ;
         LinkerTool.LinkIncremental = linkIncrementalType.linkIncrementalNo ;
@@ -120,7 +120,7 @@ namespace IFWizards
         // runtime in Debug.
         FortranCompilerTool.RuntimeLibrary= runtimeLibraryOption.rtMultiThreadedDLL ;
         FortranCompilerTool.UseWindowsLibs = true ;
-        FortranCompilerTool.CompileOnly = true ;
+        FortranCompilerTool.CompileOnly = false ;
         LinkerTool= collection.Item( "VFLinkerTool" ) as VFLinkerTool ;
         LinkerTool.SubSystem = subSystemOption.subSystemWindows ;
         ResourceCompilerTool = collection.Item( "VFResourceCompilerTool" ) as VFResourceCompilerTool ;

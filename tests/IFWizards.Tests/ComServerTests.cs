@@ -132,7 +132,7 @@ namespace IFWizards.Tests
                 f =>
                 {
                     stayedOpen = f.Visible;
-                    WizardRun.Find<TextBox>(f).Single(t => t.Name == "textBox_derivedname").Text = "Calc$1";
+                    WizardRun.Find<TextBox>(f).Single(t => t.Name == "textBox_derivedname").Text = "Calc_1";
                     WizardRun.Click(f, "Finish");
                 }))
             {
@@ -140,7 +140,7 @@ namespace IFWizards.Tests
             }
             Assert.True(stayedOpen);
             Assert.Equal(1, driver.Messages);
-            Assert.Equal("Calc$1", run.Start.Replacements["$CLASS_TYPE$"]);
+            Assert.Equal("Calc_1", run.Start.Replacements["$CLASS_TYPE$"]);
         }
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace IFWizards.Tests
             AssertProject(run, "Win32 Application", null);
             string[] both =
             {
-                "FortranCompiler.CompileOnly=true", "FortranCompiler.SuppressStartupBanner=true", "FortranCompiler.UseWindowsLibs=true",
+                "FortranCompiler.CompileOnly=false", "FortranCompiler.SuppressStartupBanner=true", "FortranCompiler.UseWindowsLibs=true",
                 "Linker.SubSystem=subSystemWindows", "Midl.HeaderFileName=$(InputName).h", "Midl.SuppressStartupBanner=true",
                 "ResourceCompiler.ResourceOutputFileName=$(IntDir)/$(InputName).res",
             };
