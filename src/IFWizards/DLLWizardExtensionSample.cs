@@ -24,37 +24,37 @@ namespace IFWizards
         {
             configurationManager.AddPlatform(platformName, platformName, true);
             IVFCollection configurations = vfProject.Configurations as IVFCollection;
-            VFConfiguration configuration = configurations.Item("Debug|" + platformName) as VFConfiguration;
-            VFConfiguration configuration2 = configurations.Item("Release|" + platformName) as VFConfiguration;
-            IVFCollection collection = configuration.Tools as IVFCollection;
-            VFFortranCompilerTool tool = collection.Item("VFFortranCompilerTool") as VFFortranCompilerTool;
-            tool.DebugInformationFormat = debugOption.debugEnabled;
-            tool.Optimization = optimizeOption.optimizeDisabled;
-            tool.WarnInterfaces = true;
-            tool.Traceback = true;
-            tool.BoundsCheck = true;
-            tool.RuntimeLibrary = runtimeLibraryOption.rtMultiThreadedDebugDLL;
-            tool.StackFrameCheck = true;
-            VFLinkerTool tool2 = collection.Item("VFLinkerTool") as VFLinkerTool;
-            tool2.GenerateDebugInformation = true;
-            tool2.SubSystem = subSystemOption.subSystemWindows;
-            tool2.LinkDLL = true;
-            tool2.LinkIncremental = linkIncrementalType.linkIncrementalNo;
-            VFMidlTool tool3 = collection.Item("VFMidlTool") as VFMidlTool;
+            VFConfiguration debugConfiguration = configurations.Item("Debug|" + platformName) as VFConfiguration;
+            VFConfiguration releaseConfiguration = configurations.Item("Release|" + platformName) as VFConfiguration;
+            IVFCollection debugTools = debugConfiguration.Tools as IVFCollection;
+            VFFortranCompilerTool debugFortranCompilerTool = debugTools.Item("VFFortranCompilerTool") as VFFortranCompilerTool;
+            debugFortranCompilerTool.DebugInformationFormat = debugOption.debugEnabled;
+            debugFortranCompilerTool.Optimization = optimizeOption.optimizeDisabled;
+            debugFortranCompilerTool.WarnInterfaces = true;
+            debugFortranCompilerTool.Traceback = true;
+            debugFortranCompilerTool.BoundsCheck = true;
+            debugFortranCompilerTool.RuntimeLibrary = runtimeLibraryOption.rtMultiThreadedDebugDLL;
+            debugFortranCompilerTool.StackFrameCheck = true;
+            VFLinkerTool debugLinkerTool = debugTools.Item("VFLinkerTool") as VFLinkerTool;
+            debugLinkerTool.GenerateDebugInformation = true;
+            debugLinkerTool.SubSystem = subSystemOption.subSystemWindows;
+            debugLinkerTool.LinkDLL = true;
+            debugLinkerTool.LinkIncremental = linkIncrementalType.linkIncrementalNo;
+            VFMidlTool midlTool = debugTools.Item("VFMidlTool") as VFMidlTool;
             if (platformName.Equals("x64"))
             {
-                tool3.TargetEnvironment = midlTargetEnvironment.midlTargetAMD64;
+                midlTool.TargetEnvironment = midlTargetEnvironment.midlTargetAMD64;
             }
-            IVFCollection onlys2 = configuration2.Tools as IVFCollection;
-            VFFortranCompilerTool tool4 = onlys2.Item("VFFortranCompilerTool") as VFFortranCompilerTool;
-            tool4.RuntimeLibrary = runtimeLibraryOption.rtMultiThreadedDLL;
-            VFLinkerTool tool5 = onlys2.Item("VFLinkerTool") as VFLinkerTool;
-            tool5.SubSystem = subSystemOption.subSystemWindows;
-            tool5.LinkDLL = true;
-            tool3 = onlys2.Item("VFMidlTool") as VFMidlTool;
+            IVFCollection releaseTools = releaseConfiguration.Tools as IVFCollection;
+            VFFortranCompilerTool releaseFortranCompilerTool = releaseTools.Item("VFFortranCompilerTool") as VFFortranCompilerTool;
+            releaseFortranCompilerTool.RuntimeLibrary = runtimeLibraryOption.rtMultiThreadedDLL;
+            VFLinkerTool releaseLinkerTool = releaseTools.Item("VFLinkerTool") as VFLinkerTool;
+            releaseLinkerTool.SubSystem = subSystemOption.subSystemWindows;
+            releaseLinkerTool.LinkDLL = true;
+            midlTool = releaseTools.Item("VFMidlTool") as VFMidlTool;
             if (platformName.Equals("x64"))
             {
-                tool3.TargetEnvironment = midlTargetEnvironment.midlTargetAMD64;
+                midlTool.TargetEnvironment = midlTargetEnvironment.midlTargetAMD64;
             }
         }
 
