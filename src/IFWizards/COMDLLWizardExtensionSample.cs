@@ -180,9 +180,7 @@ namespace IFWizards
 									 "userty.f90",
 									 "version.txt"
 								 };
-			// The bound must match the array length; adding a name to the list without raising 14
-			// leaves it uncopied.
-			for (int i = 0; i < 14; i++)
+			for (int i = 0; i < filenames.Length; i++)
 			{
 				// File.Copy does not overwrite, so it throws if a file with that name is already
 				// in Templates.

@@ -181,9 +181,8 @@ namespace IFWizards
 									 "userty.f90",
 									 "version.txt"
 								 };
-			// The bound must match the array length; the list also holds DLL-only files such as
-			// dllmain.f90.
-			for (int i = 0; i < 14; i++)
+			// The list also holds DLL-only files such as dllmain.f90.
+			for (int i = 0; i < filenames.Length; i++)
 			{
 				// File.Copy does not overwrite, so it throws if a file with that name is already
 				// in Templates.

@@ -85,7 +85,7 @@ namespace IFWizards
         private void InitializeComponent()
         {
             String safeprojectname;
-            bool res = gReplacementsDictionary.TryGetValue("$safeprojectname$", out safeprojectname);
+            gReplacementsDictionary.TryGetValue("$safeprojectname$", out safeprojectname);
             safeprojectname = IVFNames.DoValidFortranName(safeprojectname);
 
             this.label1 = new System.Windows.Forms.Label();

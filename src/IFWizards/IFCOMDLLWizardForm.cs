@@ -57,9 +57,8 @@ namespace IFWizards
 			this.Name = "IFCOMDLLWizardForm";
 			// The title is read from the assembly's resources, so the resource name must match
 			// WelcomeTextDLL.
-			String forma = new System.Resources.ResourceManager("IFWizards.IFWizards",
+			this.Title = new System.Resources.ResourceManager("IFWizards.IFWizards",
 				System.Reflection.Assembly.GetExecutingAssembly()).GetString("WelcomeTextDLL");
-			this.Title = forma;
 			this.ResumeLayout (false);
 		}
 	}

@@ -53,8 +53,7 @@ namespace IFWizards
 			System.Resources.ResourceManager rm =
 				new System.Resources.ResourceManager("IFWizards.IFWizards",
 				System.Reflection.Assembly.GetExecutingAssembly());
-			string forma = rm.GetString("WelcomeTextEXE");
-			this.Title = forma;
+			this.Title = rm.GetString("WelcomeTextEXE");
 		}
 	}
 }

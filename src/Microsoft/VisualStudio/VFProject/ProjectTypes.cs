@@ -5,7 +5,7 @@ namespace Microsoft.VisualStudio.VFProject {
 	/// <summary>
 	/// Specifies the types of projects (of type IVFProject) that are supported.
 	/// </summary>
-	[TypeLibType((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	public enum ProjectTypes {
 		/// <summary>
 		/// Values 1, 2 and 4 are distinct bits, which lets them be combined as flags; 0 means no
