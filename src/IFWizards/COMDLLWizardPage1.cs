@@ -99,11 +99,10 @@ namespace IFWizards
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(64, 13);
 			this.label1.TabIndex = 6;
-			System.Resources.ResourceManager rm1 =
+			System.Resources.ResourceManager rm =
 				new System.Resources.ResourceManager("IFWizards.IFWizards",
 				System.Reflection.Assembly.GetExecutingAssembly());
-			string label1Text = rm1.GetString("ClassnameText");
-			this.label1.Text = label1Text;
+			this.label1.Text = rm.GetString("ClassnameText");
 			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// label3
 			this.label3.AutoSize = true;
@@ -111,16 +110,14 @@ namespace IFWizards
 			this.label3.Name = "label3";
 			this.label3.Size = new System.Drawing.Size(82, 13);
 			this.label3.TabIndex = 5;
-			string label3Text = rm1.GetString("ClassdefText");
-			this.label3.Text = label3Text;
+			this.label3.Text = rm.GetString("ClassdefText");
 			// label5
 			this.label5.AutoSize = true;
 			this.label5.Location = new System.Drawing.Point(45, 60);
 			this.label5.Name = "label5";
 			this.label5.Size = new System.Drawing.Size(81, 13);
 			this.label5.TabIndex = 7;
-			string label5Text = rm1.GetString("InterfaceText");
-			this.label5.Text = label5Text;
+			this.label5.Text = rm.GetString("InterfaceText");
 			this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// label6
 			this.label6.AutoSize = true;
@@ -128,8 +125,7 @@ namespace IFWizards
 			this.label6.Name = "label6";
 			this.label6.Size = new System.Drawing.Size(125, 13);
 			this.label6.TabIndex = 8;
-			string label6Text = rm1.GetString("DerivedText");
-			this.label6.Text = label6Text;
+			this.label6.Text = rm.GetString("DerivedText");
 			this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// textBox_classname
 			this.textBox_classname.Location = new System.Drawing.Point(180, 35);

@@ -113,8 +113,7 @@ namespace IFWizards
 
             ResourceManager resManager = new ResourceManager("IFWizards.IFWizards", System.Reflection.Assembly.GetExecutingAssembly());
             
-            String text = resManager.GetString("ClassnameText");
-            this.label1.Text = text;
+            this.label1.Text = resManager.GetString("ClassnameText");
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label3
@@ -124,8 +123,7 @@ namespace IFWizards
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(82, 13);
             this.label3.TabIndex = 5;
-            text = resManager.GetString("ClassdefText");
-            this.label3.Text = text;
+            this.label3.Text = resManager.GetString("ClassdefText");
             // 
             // label4
             // 
@@ -134,8 +132,7 @@ namespace IFWizards
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(100, 13);
             this.label4.TabIndex = 9;
-            text = resManager.GetString("AFText");
-            this.label4.Text = text;
+            this.label4.Text = resManager.GetString("AFText");
             
             // 
             // label5
@@ -145,8 +142,7 @@ namespace IFWizards
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(81, 13);
             this.label5.TabIndex = 7;
-            text = resManager.GetString("InterfaceText");
-            this.label5.Text = text;
+            this.label5.Text = resManager.GetString("InterfaceText");
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label6
@@ -156,8 +152,7 @@ namespace IFWizards
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(125, 13);
             this.label6.TabIndex = 8;
-            text = resManager.GetString("DerivedText");
-            this.label6.Text = text;
+            this.label6.Text = resManager.GetString("DerivedText");
             this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // textBox_classname
@@ -198,8 +193,7 @@ namespace IFWizards
             this.checkBox_linkdll.Name = "checkBox_linkdll";
             this.checkBox_linkdll.Size = new System.Drawing.Size(327, 17);
             this.checkBox_linkdll.TabIndex = 10;
-            text = resManager.GetString("LinkdllText");
-            this.checkBox_linkdll.Text = text;
+            this.checkBox_linkdll.Text = resManager.GetString("LinkdllText");
             this.checkBox_linkdll.UseVisualStyleBackColor = true;
             // 
             // VSWizardPage1
@@ -241,8 +235,8 @@ namespace IFWizards
         {
             String text = this.textBox_classname.Text;
             // The set holds the characters that the message text lists.
-            char[] delim = "~!@$^()+`-={}[];',".ToCharArray();
-            if(text.IndexOfAny( delim ) != -1 )
+            char[] banned = "~!@$^()+`-={}[];',".ToCharArray();
+            if(text.IndexOfAny( banned ) != -1 )
             {
                 ce.Cancel = true;
                 MessageBox.Show("Class name can not contain any of the following characters: ~!@$^()+`-={}[];',");
@@ -252,8 +246,8 @@ namespace IFWizards
         private void derivedname_Validation(object sender, CancelEventArgs ce)
         {
             String text = this.textBox_derivedname.Text;
-            char[] delim = "~!@$^()+`-={}[];',".ToCharArray();
-            if(text.IndexOfAny( delim ) != -1 )
+            char[] banned = "~!@$^()+`-={}[];',".ToCharArray();
+            if(text.IndexOfAny( banned ) != -1 )
             {
                 ce.Cancel = true;
                 MessageBox.Show("Class derived-type name can not contain any of the following characters: ~!@$^()+`-={}[];',");
@@ -263,8 +257,8 @@ namespace IFWizards
         private void interfacename_Validation(object sender, CancelEventArgs ce)
         {
             String text = this.textBox_interfacename.Text;
-            char[] delim = "~!@$^()+`-={}[];',".ToCharArray();
-            if(text.IndexOfAny( delim ) != -1 )
+            char[] banned = "~!@$^()+`-={}[];',".ToCharArray();
+            if(text.IndexOfAny( banned ) != -1 )
             {
                 ce.Cancel = true;
                 MessageBox.Show("Interface name can not contain any of the following characters: ~!@$^()+`-={}[];',");
